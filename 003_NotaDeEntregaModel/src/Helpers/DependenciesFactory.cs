@@ -1,0 +1,15 @@
+using System;
+
+namespace NotaDeEntrega.Model.Helpers {
+    public class DependenciesFactory {
+        /// <summary>
+        /// A non-null instance is returned unchanged, with no new object created.
+        /// </summary>
+        public static T Make<T>(T Entity) {
+            if(Entity != null) {
+                return Entity;
+            }
+            return (T)Activator.CreateInstance(Entity.GetType());
+        }
+    }
+}
