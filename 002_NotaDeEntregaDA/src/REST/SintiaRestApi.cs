@@ -34,7 +34,7 @@ namespace NotaDeEntrega.DA.REST
 
                 // The request body sends UserName and Password, plus a Proyect value of 2, in a
                 // hand-built string encoded as ASCII.
-                byte[] bytes = System.Text.Encoding.ASCII.GetBytes("{ \"UserName\": \"" + Username + "\", \"Password\":\"" + Password+ "\"}, \"Proyect\":2");
+                byte[] bytes = System.Text.Encoding.ASCII.GetBytes("{ \"UserName\": \"" + Username + "\", \"Password\":\"" + Password+ "\", \"Proyect\":2}");
                 
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ContentType = "application/json";

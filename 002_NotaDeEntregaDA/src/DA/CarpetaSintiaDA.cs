@@ -1,0 +1,9 @@
+namespace NotaDeEntrega.DA.DA
+{
+    public class CarpetaSintiaDA
+    {
+        public CarpetaSintiaDA(string connection)
+        {
+        }
+    }
+}

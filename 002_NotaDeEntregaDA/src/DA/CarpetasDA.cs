@@ -1,0 +1,9 @@
+namespace NotaDeEntrega.DA.DA
+{
+    public class CarpetasDA
+    {
+        public CarpetasDA(string connection)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace NotaDeEntrega.DA.DA
+{
+    public class ClientesDA
+    {
+        public ClientesDA(string connection)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace NotaDeEntrega.DA.DA
+{
+    public class DomiciliosDA
+    {
+        public DomiciliosDA(string connection)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace NotaDeEntrega.DA.DA
+{
+    public class GuardarDA
+    {
+        public GuardarDA(string connection)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace NotaDeEntrega.DA.DA
+{
+    public class HistoricoDA
+    {
+        public HistoricoDA(string connection)
+        {
+        }
+    }
+}

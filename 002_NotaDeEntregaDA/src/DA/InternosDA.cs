@@ -1,0 +1,9 @@
+namespace NotaDeEntrega.DA.DA
+{
+    public class InternosDA
+    {
+        public InternosDA(string connection)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace NotaDeEntrega.DA.DA
+{
+    public class PlantillaDA
+    {
+        public PlantillaDA(string connection)
+        {
+        }
+    }
+}

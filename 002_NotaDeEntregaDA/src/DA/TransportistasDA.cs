@@ -1,0 +1,9 @@
+namespace NotaDeEntrega.DA.DA
+{
+    public class TransportistasDA
+    {
+        public TransportistasDA(string connection)
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+namespace NotaDeEntrega.DA.DA
+{
+    public class UpdateDA
+    {
+        public UpdateDA(string connection)
+        {
+        }
+    }
+}
