@@ -4,6 +4,7 @@ using NotaDeEntrega.Model.Entities;
 using NotaDeEntregaAlritro;
 using NotaDeEntregaAlritro.Entities;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -127,7 +128,13 @@ namespace NotaDeEntrega.Tests
 
             Clic(Principal, "Carga Manual", x =>
             {
-                var Params = (ParamsCargaManual)Buscar<PropertyGrid>(x).SelectedObject;
+                var Grilla = Buscar<PropertyGrid>(x);
+                var Raiz = Grilla.SelectedGridItem;
+                while (Raiz.Parent != null)
+                    Raiz = Raiz.Parent;
+                Assert.Contains("Chofer", Campos(Raiz).Select(c => c.Label));
+
+                var Params = (ParamsCargaManual)Grilla.SelectedObject;
                 Assert.Equal("D-2", Params.Destinacion);
                 Params.Chofer = "Pérez";
                 Clic(x, "Aceptar");
@@ -135,6 +142,11 @@ namespace NotaDeEntrega.Tests
 
             Assert.Equal("Pérez", Valor(Principal, "Chofer"));
             Assert.Equal("D-2", Valor(Principal, "Destinacion"));
+        }
+
+        private static IEnumerable<GridItem> Campos(GridItem Item)
+        {
+            return Item.GridItemType == GridItemType.Property ? new[] { Item } : Item.GridItems.Cast<GridItem>().SelectMany(Campos);
         }
 
         private static ParamsCargaManual[] Guardados()

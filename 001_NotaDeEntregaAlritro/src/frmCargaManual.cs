@@ -16,6 +16,8 @@ namespace NotaDeEntregaAlritro
         {
             InitializeComponent();
             this.Params = Params;
+            // Mono's grid drops a new BrowsableAttributes until its default has been read once.
+            _ = pgParams.BrowsableAttributes;
             pgParams.BrowsableAttributes = new AttributeCollection(new Param());
             pgParams.SelectedObject = Params;
         }
