@@ -17,6 +17,8 @@ namespace NotaDeEntrega.Tests
 
         public DateTime Fecha { get; set; }
 
+        public decimal? Importe { get; set; }
+
         public string TableName { get { return "[dbo].[Prueba]"; } }
     }
 }

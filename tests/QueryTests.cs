@@ -24,12 +24,12 @@ namespace NotaDeEntrega.Tests
                 new SqlParam("Numero", 3, SqlComparision.GreaterThanOrEqualTo, SqlClauseSeparator.OR),
                 new SqlParam("Nombre", "ab", SqlComparision.Like));
 
-            Assert.Equal("SELECT Nombre, Numero FROM [dbo].[Prueba] WHERE (Numero >= @Numero) OR (Nombre LIKE @Nombre)", Q.QueryString);
-            Assert.Equal(3, Q.Parameters.Get<object>("Numero"));
-            Assert.Equal("%ab%", Q.Parameters.Get<object>("Nombre"));
+            Assert.Equal("SELECT Nombre, Numero FROM [dbo].[Prueba] WHERE (Numero >= @Numero_0) OR (Nombre LIKE @Nombre_1)", Q.QueryString);
+            Assert.Equal(3, Q.Parameters.Get<object>("Numero_0"));
+            Assert.Equal("%ab%", Q.Parameters.Get<object>("Nombre_1"));
 
             var Top = ReflectiveQueryCreator.SelectTop(new Prueba(), 2, new SqlParam("Nombre", "x", SqlComparision.NotEqual, SqlClauseSeparator.OR));
-            Assert.Equal("SELECT TOP 2 Nombre, Numero FROM [dbo].[Prueba] WHERE (Nombre <> @Nombre)", Top.QueryString);
+            Assert.Equal("SELECT TOP 2 Nombre, Numero FROM [dbo].[Prueba] WHERE (Nombre <> @Nombre_0)", Top.QueryString);
         }
 
         [Fact]
@@ -42,14 +42,16 @@ namespace NotaDeEntrega.Tests
             Assert.Equal("n", Insert.Parameters.Get<object>("Nombre"));
 
             var Update = ReflectiveQueryCreator.Update(Entidad, new SqlParam("Nombre", "viejo"));
-            Assert.Equal("UPDATE [dbo].[Prueba] SET Nombre = @Nombre, Numero = @Numero WHERE (Nombre = @Nombre)", Update.QueryString);
+            Assert.Equal("UPDATE [dbo].[Prueba] SET Nombre = @Nombre, Numero = @Numero WHERE (Nombre = @Nombre_2)", Update.QueryString);
             Assert.Equal(4, Update.Parameters.Get<object>("Numero"));
+            Assert.Equal("n", Update.Parameters.Get<object>("Nombre"));
+            Assert.Equal("viejo", Update.Parameters.Get<object>("Nombre_2"));
         }
 
         [Fact]
         public void CreateTableDaUnTipoSqlPorPropiedad()
         {
-            Assert.Equal("CREATE TABLE [dbo].[Prueba] ([Nombre] [NVARCHAR](1000), [Numero] [INT], [Fecha] [DATETIME])",
+            Assert.Equal("CREATE TABLE [dbo].[Prueba] ([Nombre] [NVARCHAR](1000), [Numero] [INT], [Fecha] [DATETIME], [Importe] [DECIMAL](18, 4))",
                 ReflectiveQueryCreator.CreateTable(new Prueba()).QueryString);
             Assert.Equal("CREATE TABLE [dbo].[Prueba] ([Nombre] [NVARCHAR](1000), [Numero] [INT])",
                 ReflectiveQueryCreator.CreateTable(new Prueba(), new NotaDeEntrega.Model.Otros.Insertable()).QueryString);

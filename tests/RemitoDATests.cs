@@ -32,6 +32,8 @@ namespace NotaDeEntrega.Tests
 
             Assert.Equal(new[] { 1, 2, 3 }, RemitoDA.Get(new Prueba()).Select(x => x.Numero).OrderBy(x => x));
             Assert.Equal(new[] { "fila 2" }, RemitoDA.Get(new Prueba(), new SqlParam("Numero", 2)).Select(x => x.Nombre));
+            Assert.Equal(new[] { "fila 2" }, RemitoDA.Get(new Prueba(), new SqlParam("Numero", 1, SqlComparision.GreaterThan),
+                new SqlParam("Numero", 3, SqlComparision.LesserThan)).Select(x => x.Nombre));
             Assert.Equal(2, RemitoDA.Get(new Prueba(), 2).Count());
             Assert.Equal(3, RemitoDA.Get(new Prueba(), (int?)null, new SqlParam("Nombre", "ila", SqlComparision.Like)).Count());
             Assert.Single(RemitoDA.Get(new Prueba(), 1, new SqlParam("Numero", 1, SqlComparision.GreaterThan)));
@@ -48,6 +50,8 @@ namespace NotaDeEntrega.Tests
             Assert.Equal(2, RemitoDA.Get(new Prueba()).Single().Numero);
             Assert.Equal(1, RemitoDA.Update(new Prueba { Nombre = "clave", Numero = 5 }, Clave));
             Assert.Equal(5, RemitoDA.Get(new Prueba(), Clave).Single().Numero);
+            RemitoDA.Update(new Prueba { Nombre = "nueva", Numero = 6 }, Clave);
+            Assert.Equal("nueva", RemitoDA.Get(new Prueba()).Single().Nombre);
         }
 
         [Fact]

@@ -170,12 +170,12 @@ namespace NotaDeEntrega.DA.Helpers
         }
 
         /// <summary>
-        /// Maps by the type's simple name. Nullable&lt;T&gt; has the name "Nullable`1", so it falls
-        /// through to the default. Unmapped types produce a column with no SQL type.
+        /// Maps by the type's simple name; Nullable&lt;T&gt; maps as T. Unmapped types produce a
+        /// column with no SQL type.
         /// </summary>
         private static string PropTypeToSql(Type t)
         {
-            switch (t.Name)
+            switch ((Nullable.GetUnderlyingType(t) ?? t).Name)
             {
                 case "String":
                     return "[NVARCHAR](1000)";
@@ -188,7 +188,7 @@ namespace NotaDeEntrega.DA.Helpers
                 case "Byte":
                     return "[TINYINT]";
                 case "Decimal":
-                    return "[DECIMAL]";
+                    return "[DECIMAL](18, 4)";
                 case "Double":
                     return "[FLOAT]";
                 case "Boolean":
@@ -237,19 +237,21 @@ namespace NotaDeEntrega.DA.Helpers
         {
             foreach (var p in Params)
             {
-                // The parameter is named after the column, so two conditions on the same column
-                // share one parameter name.
-                Query.QueryString += "(" + p.Name + " " + p.Comparision.ToDescriptionString() + " @" + p.Name + ") ";
+                // The parameter is named after the column and numbered by the parameters already in
+                // the query, so two conditions on the same column, or one on a column that UPDATE
+                // sets, each keep their own value.
+                var ParamName = p.Name + "_" + Query.Parameters.ParameterNames.Count();
+                Query.QueryString += "(" + p.Name + " " + p.Comparision.ToDescriptionString() + " @" + ParamName + ") ";
 
                 if (p.Comparision == SqlComparision.Like)
                 {
                     // Like conditions get % on both sides, so they match the value anywhere in the
                     // column.
-                    Query.Parameters.Add(name: p.Name, value: "%" + p.Value + "%");
+                    Query.Parameters.Add(name: ParamName, value: "%" + p.Value + "%");
                 }
                 else
                 {
-                    Query.Parameters.Add(name: p.Name, value: p.Value);
+                    Query.Parameters.Add(name: ParamName, value: p.Value);
                 }
 
                 Query.QueryString += p.Separator.ToString() + " ";

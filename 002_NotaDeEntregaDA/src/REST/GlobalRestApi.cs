@@ -57,6 +57,8 @@ namespace NotaDeEntrega.DA.REST
                         if (resp.StatusCode == HttpStatusCode.Unauthorized)
                         {
                             // LOGIN UNAUTHORIZED
+                            // The 401 response is closed first, so its connection is free for the retry.
+                            resp.Close();
                             ExternalLogin();
 
                             return WhatToTry();

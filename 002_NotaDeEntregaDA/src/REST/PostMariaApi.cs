@@ -2,6 +2,7 @@ using NotaDeEntrega.Model.Interfaces;
 using NotaDeEntrega.Model.Otros;
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 
 namespace NotaDeEntrega.DA.REST
@@ -44,9 +45,10 @@ namespace NotaDeEntrega.DA.REST
             {
                 System.Net.HttpWebRequest httpWebRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(BaseUrl + "/Login");
 
-                // The body is built by string concatenation and encoded as ASCII, so characters
-                // outside ASCII in the user name or password arrive changed.
-                byte[] bytes = System.Text.Encoding.ASCII.GetBytes("{ \"Usuario\": \"" + Username + "\", \"Password\":\"" + Password + "\"}");
+                // The body is built by string concatenation, with the values as JSON strings, and
+                // encoded as ASCII, so characters outside ASCII in the user name or password arrive
+                // changed.
+                byte[] bytes = System.Text.Encoding.ASCII.GetBytes("{ \"Usuario\": " + Newtonsoft.Json.JsonConvert.ToString(Username) + ", \"Password\":" + Newtonsoft.Json.JsonConvert.ToString(Password) + "}");
 
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ContentType = "application/json";
@@ -108,9 +110,9 @@ namespace NotaDeEntrega.DA.REST
         private InterfaceList<T> GetCarpetasInternal <T>(string CuitDespa, DateTime FechaDesde, DateTime FechaHasta)
             where T : ICarpeta      
         {
-             // Dates go out as dd/MM/yyyy with no time part, so both bounds are whole days. The
-             // tax ID is appended as given, without URL encoding.
-             System.Net.HttpWebRequest httpWebRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(BaseUrl + "/caratulas/GetCaratulasMensual?CuitDespachante=" + CuitDespa + "&FechaOficializacionDesde=" + FechaDesde.ToString("dd/MM/yyyy") + "&FechaOficializacionHasta=" + FechaHasta.ToString("dd/MM/yyyy"));                    
+             // Dates go out as dd/MM/yyyy in any culture, with no time part, so both bounds are whole
+             // days. The tax ID is appended as given, without URL encoding.
+             System.Net.HttpWebRequest httpWebRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(BaseUrl + "/caratulas/GetCaratulasMensual?CuitDespachante=" + CuitDespa + "&FechaOficializacionDesde=" + FechaDesde.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture) + "&FechaOficializacionHasta=" + FechaHasta.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture));                    
 
                 httpWebRequest.Method = "GET";
                 httpWebRequest.Accept = "application/json";

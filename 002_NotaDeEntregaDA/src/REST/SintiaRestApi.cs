@@ -32,9 +32,9 @@ namespace NotaDeEntrega.DA.REST
             {
                 System.Net.HttpWebRequest httpWebRequest = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(BaseUrl + "/Account/Login");
 
-                // The request body sends UserName and Password, plus a Proyect value of 2, in a
-                // hand-built string encoded as ASCII.
-                byte[] bytes = System.Text.Encoding.ASCII.GetBytes("{ \"UserName\": \"" + Username + "\", \"Password\":\"" + Password+ "\", \"Proyect\":2}");
+                // The request body sends UserName and Password as JSON strings, plus a Proyect value
+                // of 2, in a hand-built string encoded as ASCII.
+                byte[] bytes = System.Text.Encoding.ASCII.GetBytes("{ \"UserName\": " + Newtonsoft.Json.JsonConvert.ToString(Username) + ", \"Password\":" + Newtonsoft.Json.JsonConvert.ToString(Password) + ", \"Proyect\":2}");
                 
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ContentType = "application/json";
