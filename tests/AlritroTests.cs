@@ -198,5 +198,19 @@ namespace NotaDeEntrega.Tests
             Assert.Equal("Gómez", Valor(Principal, "Chofer"));
             Assert.Equal("0001-00000042", Valor(Principal, "NroRemito"));
         }
+
+        [Fact]
+        public void GridMapperLlenaSoloLasColumnasQueHay()
+        {
+            var Tabla = new System.Data.DataTable();
+            Tabla.Columns.Add("Destinacion");
+            Tabla.Columns.Add("TableName");
+            Tabla.Columns.Add("Referencia");
+
+            var Carpeta = GridMapper.FillEntityFromDTRow(new CarpetaAlritro { Referencia = "N-1" }, Tabla.Rows.Add("D-1", "otra", DBNull.Value));
+
+            Assert.Equal("D-1", Carpeta.Destinacion);
+            Assert.Equal("N-1", Carpeta.Referencia);
+        }
     }
 }

@@ -19,10 +19,11 @@ namespace NotaDeEntregaAlritro {
             PropertyInfo[] Props = Entity.GetType().GetProperties();
 
             foreach (PropertyInfo Prop in Props) {
-                // Every public property, TableName included, is read from a column of the same
-                // name; a missing column makes the indexer throw, and DBNull or a mismatched type
-                // makes SetValue throw.
-                Prop.SetValue(Entity, DR[Prop.Name]);
+                // Only writable properties with a column of the same name are filled, converted to
+                // the property's type; DBNull leaves the property as it was.
+                if (Prop.CanWrite && DR.Table.Columns.Contains(Prop.Name) && !DR.IsNull(Prop.Name)) {
+                    Prop.SetValue(Entity, NotaDeEntrega.EntitiesHelper.ChangeType(DR[Prop.Name], Prop.PropertyType));
+                }
             }
             return Entity;
         }

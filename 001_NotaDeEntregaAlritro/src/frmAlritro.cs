@@ -140,7 +140,7 @@ namespace NotaDeEntregaAlritro
 
 
                 SaveFileDialog savefiledialog = new SaveFileDialog();
-                savefiledialog.Filter = "PDF files (.pdf)|.pdf";
+                savefiledialog.Filter = "PDF files (*.pdf)|*.pdf";
 
                 if (savefiledialog.ShowDialog() == DialogResult.OK)
                 {
