@@ -128,7 +128,7 @@ namespace NotaDeEntregaAlritro
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Hubo un error al intentar utilizar el Adobe Reader para realizar la impresion" + ex.Message.ToString());
+                MessageBox.Show("Hubo un error al intentar utilizar el Adobe Reader para realizar la impresion" + ex.Message);
             }
         }
         //Grabar Documento a PDF

@@ -164,9 +164,7 @@ namespace NotaDeEntrega.DA.Helpers
 
         private static string PropToColumn(PropertyInfo Prop)
         {
-            var Str = "[" + Prop.Name + "] " + PropTypeToSql(Prop.PropertyType);
-
-            return Str;
+            return "[" + Prop.Name + "] " + PropTypeToSql(Prop.PropertyType);
         }
 
         /// <summary>

@@ -38,7 +38,7 @@ namespace NotaDeEntrega.DA.REST
                 
                 httpWebRequest.Method = "POST";
                 httpWebRequest.ContentType = "application/json";
-                httpWebRequest.ContentLength = (long)bytes.Length;
+                httpWebRequest.ContentLength = bytes.Length;
 
                 using (System.IO.Stream stream = httpWebRequest.GetRequestStream())
                 {
