@@ -27,7 +27,7 @@ namespace NotaDeEntregaAlritro
             InitializeComponent();
         }
 
-        private void Form1_Load(object sender, EventArgs e)
+        private void frmAlritro_Load(object sender, EventArgs e)
         {
             try
             {
@@ -171,14 +171,14 @@ namespace NotaDeEntregaAlritro
         /// </summary>
         private string CreateDefaultPath()
         {
-            string MyDocPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\RemitosAlpha";
+            string DefaultPath = Environment.GetFolderPath(Environment.SpecialFolder.Desktop) + @"\RemitosAlpha";
 
-            if (Directory.Exists(MyDocPath))
-                return MyDocPath;
+            if (Directory.Exists(DefaultPath))
+                return DefaultPath;
             else
             {
-                Directory.CreateDirectory(MyDocPath);
-                return MyDocPath;
+                Directory.CreateDirectory(DefaultPath);
+                return DefaultPath;
             }
         }
 
@@ -218,11 +218,11 @@ namespace NotaDeEntregaAlritro
         {
             if (Valor == null)
                 return;
-            ReportParameter parameterNombreCliente = new ReportParameter();
-            parameterNombreCliente.Name = NombreParametro;
-            parameterNombreCliente.Values.Add(Valor.ToString());
+            ReportParameter parameter = new ReportParameter();
+            parameter.Name = NombreParametro;
+            parameter.Values.Add(Valor.ToString());
 
-            ReportParameter[] parameters = new ReportParameter[] { parameterNombreCliente };
+            ReportParameter[] parameters = new ReportParameter[] { parameter };
             this.RVMain.LocalReport.SetParameters(parameters);
         }
 

@@ -70,17 +70,17 @@ namespace NotaDeEntrega.DA.Helpers
 
         public static Query Insert(IReflectiveEntity Entity)
         {
-            var SelectableProps = Entity.GetType().GetProperties().Where(x => Attribute.IsDefined(x, typeof(Insertable)));
+            var InsertableProps = Entity.GetType().GetProperties().Where(x => Attribute.IsDefined(x, typeof(Insertable)));
 
             var Q = new Query();
 
             Q.QueryString = "INSERT INTO " + Entity.TableName + " (";
 
-            Q.QueryString = PropComma(SelectableProps.Select(x => x.Name), Q.QueryString);
+            Q.QueryString = PropComma(InsertableProps.Select(x => x.Name), Q.QueryString);
 
             Q.QueryString += ") VALUES (";
 
-            foreach (var Prop in SelectableProps)
+            foreach (var Prop in InsertableProps)
             {
                 Q.QueryString += "@" + Prop.Name + ", ";
 
@@ -107,13 +107,13 @@ namespace NotaDeEntrega.DA.Helpers
         /// </summary>
         public static Query Update(IReflectiveEntity Entity)
         {
-            var SelectableProps = Entity.GetType().GetProperties().Where(x => Attribute.IsDefined(x, typeof(Insertable)));
+            var InsertableProps = Entity.GetType().GetProperties().Where(x => Attribute.IsDefined(x, typeof(Insertable)));
 
             var Q = new Query();
 
             Q.QueryString = "UPDATE " + Entity.TableName + " SET ";
 
-            foreach (var Prop in SelectableProps)
+            foreach (var Prop in InsertableProps)
             {
                 Q.QueryString += Prop.Name + " = @" + Prop.Name + ", ";
 
